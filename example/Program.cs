@@ -1,6 +1,7 @@
 // The start: does the host's part. It loads "TitleScreen", then turns typed commands into mouse
 // and key input and steps frames, until the input ends or the game quits.
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -8,6 +9,7 @@ public static class Program
 {
     public static void Main()
     {
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Scenes.Register();
         Host.LoadScene("TitleScreen");
         string line;
@@ -49,10 +51,15 @@ public static class Program
     {
         GameObject toObject = GameObject.Find(to);
         float[] point = to.Split(',').Select(n => float.TryParse(n, out float f) ? f : float.NaN).ToArray();
+        if (toObject == null && (point.Length != 2 || point.Any(float.IsNaN)))
+        {
+            Console.WriteLine("? TO is an active object's name or a point x,y");
+            return;
+        }
         Input.mousePosition = target.transform.position;
         Host.Press();
         Frames(1);
-        Input.mousePosition = toObject != null ? toObject.transform.position : new Vector3(point[0], point[^1]);
+        Input.mousePosition = toObject != null ? toObject.transform.position : new Vector3(point[0], point[1]);
         // Frames run until the object stops following the pointer.
         for (int frame = 0; frame < 300; frame++)
         {
