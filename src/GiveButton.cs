@@ -49,7 +49,10 @@ public class GiveButton : MonoBehaviour
             this.GetComponent<AudioSource>().Play();
             pressed = true;
 
-            curCharacter.giveButtonPressed = true;
+            if (curCharacter != null)
+            {
+                curCharacter.giveButtonPressed = true;
+            }
         }
       
     }

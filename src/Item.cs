@@ -19,9 +19,9 @@ public class Item : MonoBehaviour
             transform.position = Vector2.MoveTowards((Vector2)transform.position, preGrabPos + ((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition) - preGrabMouse), 0.8f);
         } 
 
-        if(isInTray)
+        if(isInTray || isHeld)
         {
-            // In the tray, the item draws above it at z -2. Outside it returns to order 0 and z 0.
+            // In the tray or while held, the item draws on top at z -2. Otherwise it returns to order 0 and z 0.
             this.GetComponent<SpriteRenderer>().sortingOrder = 2;
 
             transform.position = new Vector3(transform.position.x, transform.position.y, -2);

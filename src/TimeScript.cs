@@ -102,6 +102,7 @@ public class TimeScript : MonoBehaviour
 
         Timer = FIVE_MINUTES;
 
+        _debugDateTime = System.DateTime.Now;
         Debug.Log("day ended at Hour:Minute:Second => " + _debugDateTime.ToString("HH:mm:ss"));
         Debug.Log($"It's the end of day");
         CurrentDay++;
