@@ -6,7 +6,7 @@ public class TimeScript : MonoBehaviour
     /// <summary>
     /// One day lasts 90 seconds.
     /// </summary>
-    private const int FIVE_MINUTES = 90;
+    private const int DAY_LENGTH = 90;
 
     public float Timer { get; set; }
 
@@ -30,7 +30,7 @@ public class TimeScript : MonoBehaviour
     void Start()
     {
         // Timer counts down in seconds of Time.deltaTime.
-        this.Timer = FIVE_MINUTES;
+        this.Timer = DAY_LENGTH;
     }
 
     // Update is called once per frame
@@ -67,10 +67,10 @@ public class TimeScript : MonoBehaviour
         // For example, Timer 89.4 becomes 90.4 and shows 01:30.
         timeToDisplay += 1; //this places time at the full length, not one second under
 
-        float minutes = Mathf.FloorToInt(timeToDisplay / 60); 
-        float seconds = Mathf.FloorToInt(timeToDisplay % 60);
+        int minutes = Mathf.FloorToInt(timeToDisplay / 60); 
+        int seconds = Mathf.FloorToInt(timeToDisplay % 60);
 
-        GameObject.Find("clock").GetComponent<ClockDisplay>().SetTime((int)minutes, (int)seconds);
+        GameObject.Find("clock").GetComponent<ClockDisplay>().SetTime(minutes, seconds);
 
         // True once Timer falls below 0, where the shifted value is under 1 and shows 00:00.
         if(minutes <= 0 && seconds <= 0)
@@ -100,11 +100,11 @@ public class TimeScript : MonoBehaviour
             blackOutSquare.GetComponent<Image>().color = objectColor;
         }
 
-        Timer = FIVE_MINUTES;
+        Timer = DAY_LENGTH;
 
         _debugDateTime = System.DateTime.Now;
         Debug.Log("day ended at Hour:Minute:Second => " + _debugDateTime.ToString("HH:mm:ss"));
-        Debug.Log($"It's the end of day");
+        Debug.Log("It's the end of day");
         CurrentDay++;
 
 
