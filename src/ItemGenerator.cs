@@ -27,8 +27,6 @@ public class ItemGenerator : MonoBehaviour
 
         selectedItemTypes = new List<ItemType>();
 
-         _currentLine = new Queue<GameObject>();
-
         _currentLine = GameObject.Find("PersonObject").GetComponent<CharacterGenerator>().currentLine;
 
         // One type per queued customer. Duplicate types spawn duplicate items.
@@ -37,14 +35,14 @@ public class ItemGenerator : MonoBehaviour
             selectedItemTypes.Add(person.GetComponent<Character>().missingItem);
         }
 
-        foreach (GameObject itemType in itemList)
+        foreach (GameObject itemPrefab in itemList)
         {
-            foreach(ItemType item in selectedItemTypes)
+            foreach(ItemType itemType in selectedItemTypes)
             {
-                if(itemType.GetComponent<Item>().type == item)
+                if(itemPrefab.GetComponent<Item>().type == itemType)
                 {
                     // The int Random.Range gives an x offset from -9 to 8.
-                    GameObject itemToAdd = Instantiate(itemType, transform.position + new Vector3(Random.Range(-9, 9), Random.Range(-0.25f, 0.25f)), transform.rotation) as GameObject ;
+                    GameObject itemToAdd = Instantiate(itemPrefab, transform.position + new Vector3(Random.Range(-9, 9), Random.Range(-0.25f, 0.25f)), transform.rotation);
                     // Stripping "(Clone)" lets the nametag show the plain name.
                     itemToAdd.name = itemToAdd.name.Replace("(Clone)", "");
                     selectedItems.Add(itemToAdd);
