@@ -148,7 +148,7 @@ public class CharacterGenerator : MonoBehaviour
     public GameObject ChooseCharacterBase()
     {
         // The int overload of Random.Range excludes the maximum, so the index is always valid.
-        return characterBases[Mathf.FloorToInt(Random.Range(0, characterBases.Length))];
+        return characterBases[Random.Range(0, characterBases.Length)];
     }
 
     public GameObject ChooseCharacterBase(int index)
@@ -198,7 +198,7 @@ public class CharacterGenerator : MonoBehaviour
         Destroy(characterObject);
         // Parenting to the generator lets GiveButton and ShowDialogue find the customer as a
         // child.
-        characterObject = Instantiate(character, transform.position, transform.rotation) as GameObject;
+        characterObject = Instantiate(character, transform.position, transform.rotation);
         characterObject.transform.SetParent(this.transform);
     }
 }

@@ -15,7 +15,7 @@ public class DraggableTray : MonoBehaviour
         {
             // MoveTowards caps the tray's travel at 0.8 units per frame. The grab offset keeps the
             // grabbed point under the cursor.
-            transform.position = Vector2.MoveTowards((Vector2)transform.position, preGrabPos + ((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition) - preGrabMouse), 0.8f);
+            transform.position = Vector2.MoveTowards(transform.position, preGrabPos + ((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition) - preGrabMouse), 0.8f);
             // Forces x to 0 and z to -1 so the tray only slides vertically, in front of z 0 items.
             transform.position += new Vector3(-transform.position.x, 0, -1);
         } 

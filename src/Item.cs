@@ -16,7 +16,7 @@ public class Item : MonoBehaviour
         {
             // MoveTowards caps travel at 0.8 units per frame while following the cursor from the
             // grab offset.
-            transform.position = Vector2.MoveTowards((Vector2)transform.position, preGrabPos + ((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition) - preGrabMouse), 0.8f);
+            transform.position = Vector2.MoveTowards(transform.position, preGrabPos + ((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition) - preGrabMouse), 0.8f);
         } 
 
         if(isInTray || isHeld)
