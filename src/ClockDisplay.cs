@@ -17,29 +17,29 @@ public class ClockDisplay : MonoBehaviour
     }
 
     /// <summary>
-    /// Children named 1 to 4 show tens and units of hrs and mins. Each value must be 0–99. For
-    /// example, 1,30 shows sprites 0,1,3,0, so numbers needs ten entries.
+    /// Children named 1 to 4 show tens and units of minutes and seconds. Each value must be
+    /// 0–99. For example, 1,30 shows sprites 0,1,3,0, so numbers needs ten entries.
     /// </summary>
-    public void SetTime(int hrs, int mins)
+    public void SetTime(int minutes, int seconds)
     {
         foreach (Transform child in this.transform)
         {
 
             if (child.name == "1")
             {
-                child.GetComponent<SpriteRenderer>().sprite = numbers[hrs / 10];
+                child.GetComponent<SpriteRenderer>().sprite = numbers[minutes / 10];
             }
             else if (child.name == "2")
             {
-                child.GetComponent<SpriteRenderer>().sprite = numbers[hrs % 10];
+                child.GetComponent<SpriteRenderer>().sprite = numbers[minutes % 10];
             }
             else if (child.name == "3")
             {
-                child.GetComponent<SpriteRenderer>().sprite = numbers[mins / 10];
+                child.GetComponent<SpriteRenderer>().sprite = numbers[seconds / 10];
             }
             else if (child.name == "4")
             {
-                child.GetComponent<SpriteRenderer>().sprite = numbers[mins % 10];
+                child.GetComponent<SpriteRenderer>().sprite = numbers[seconds % 10];
             }
         }
     }
