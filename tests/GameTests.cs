@@ -1,13 +1,13 @@
-// Plays the game's jobs from the example's start: its scenes loaded through the host, its typed
+// Plays the game from the example's start: its scenes loaded through the host, its typed
 // commands turned into mouse and key input, frames stepped. One class, so the tests run in turn.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests
+public class GameTests
 {
-    public JobTests()
+    public GameTests()
     {
         Scenes.Register();
         ScoreKeeper.strikes = ScoreKeeper.correct = 0;
