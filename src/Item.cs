@@ -21,7 +21,8 @@ public class Item : MonoBehaviour
 
         if(isInTray || isHeld)
         {
-            // In the tray or while held, the item draws on top at z -2. Otherwise it returns to order 0 and z 0.
+            // In the tray or while held, the item draws on top at z -2. Otherwise it returns to order
+            // 0 and z 0.
             this.GetComponent<SpriteRenderer>().sortingOrder = 2;
 
             transform.position = new Vector3(transform.position.x, transform.position.y, -2);
